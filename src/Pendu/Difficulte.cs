@@ -1,0 +1,14 @@
+using Dico;
+using Jeu2Mots.Ressources;
+using Pendu;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Pendu
+{
+    /// <summary>
+    /// Les valeurs du type de jeu représentant les difficultés dans
+    /// le choix du mot.
+    /// </summary>
+    public enum Difficulte { FACILE, MOYEN, DIFFICILE };
+}
