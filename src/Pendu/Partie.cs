@@ -16,14 +16,14 @@ namespace Pendu
         // Constructeur
         public Partie(Difficulte niveau,IDictionnaire dictionnaire)
         {
-            // NORMAL keeps the default of 10 letters; FACILE uses 6 and DIFFICILE 14.
+            // MOYEN keeps the default of 10 letters; FACILE uses 6 and DIFFICILE 14.
             int lettres = 10;
             switch (niveau)
             {
                 case Difficulte.FACILE:
                     lettres = 6;
                     break;
-                case Difficulte.NORMAL:
+                case Difficulte.MOYEN:
                     break;
                 case Difficulte.DIFFICILE:
                     lettres = 14;
