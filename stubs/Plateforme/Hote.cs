@@ -107,15 +107,14 @@ namespace Plateforme
         // Joue une commande ; rend false quand le joueur quitte
         public bool Executer(string commande)
         {
-            commande = commande.Trim();
-            if (commande == "fin") return false;
-            if (commande == "retour")
+            if (commande.Trim() == "fin") return false;
+            if (commande.Trim() == "retour")
             {
                 if (navigation.StackDepth > 1) navigation.PopAsync();
             }
             else
             {
-                string[] parties = commande.Split(new[] { ' ' }, 2);
+                string[] parties = commande.TrimStart().Split(new[] { ' ' }, 2);
                 if (!int.TryParse(parties[0], out int n) || n < 0 || n >= Vues.Count)
                 {
                     sortie.WriteLine("Commandes : N (toucher la vue N), N texte (taper dans la vue N), retour, fin");
