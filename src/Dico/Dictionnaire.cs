@@ -335,13 +335,18 @@ namespace Dico
         // Supprime un mot du dico perso
         public void SupprimePerso(string mot)
         {
-            // The word is used as given, with no lower-casing or accent removal, and it stays in
-            // the tree.
-            if (!definitionsPerso.ContainsKey(mot))
+            // The word is normalised as in AjoutePerso, and it leaves the tree unless the main
+            // list holds it too.
+            mot = RemoveAccents(mot.ToLower().Trim());
+            if (definitionsPerso?.ContainsKey(mot) != true)
             {
                 throw new MotInconnu();
             }
             definitionsPerso.Remove(mot);
+            if (!definitions.ContainsKey(mot))
+            {
+                racine.Supprimer(mot);
+            }
         }
     }
 

@@ -115,6 +115,8 @@ namespace Jeu2Mots
                     await SauverDico();
                     await DisplayAlert("Suppression", "Le mot " + mot.Text + 
                         " a été supprimé du dictionnaire personnel", "Ok");
+
+                    Nombres();
                 }
             }
             catch (MotInconnu)
