@@ -31,5 +31,47 @@ namespace Jeu2Mots.Tests
             Assert.Equal(0, dico.NombreMotsPerso);
             Assert.Throws<MotInconnu>(() => dico.SupprimePerso("zebre"));
         }
+
+        [Fact]
+        public async Task LArbreReconnaitLesMotsEtLeursDebuts()
+        {
+            var dico = await Charger("mer,Eau\nmerle,Oiseau\nmère,Maman\nmai,Mois\narc-en-ciel,Couleurs\nbon sens,Raison\n\nzoo,Parc\n");
+            Assert.True(dico.Contient("merle"));
+            Assert.True(dico.Contient("mere"));
+            Assert.False(dico.Contient("merl"));
+            Assert.False(dico.Contient("mers"));
+            Assert.False(dico.Contient(""));
+            Assert.True(dico.ContientDebut("merl"));
+            Assert.False(dico.ContientDebut("mez"));
+            // Les mots à tiret ou espace sont écartés, et la lecture s'arrête à la ligne vide
+            Assert.False(dico.Contient("arc-en-ciel"));
+            Assert.False(dico.Contient("zoo"));
+            Assert.Equal(4, dico.NombreMots);
+            Assert.Equal(new[] { "mer", "merle", "mere" }, dico.MotsCommencantPar("me"));
+            Assert.Empty(dico.MotsCommencantPar("z"));
+        }
+
+        [Fact]
+        public async Task LesListesFiltrentParLettresEtLongueur()
+        {
+            var dico = await Charger("rame,Aviron\nmer,Eau\narme,Outil\nramer,Pagayer\n");
+            dico.AjoutePerso("marre", "Assez");
+            Assert.Equal(new[] { "rame", "arme", "ramer", "marre" }, dico.MotsContenant("mar"));
+            Assert.Equal(new[] { "rame", "arme" }, dico.MotsContenantExact("erma"));
+            Assert.Empty(dico.MotsContenantExact("ermo"));
+            Assert.Equal("mer", dico.DonneMotAleatoire(3));
+            for (int i = 0; i < 20; i++) Assert.Contains(dico.DonneMotAleatoire(4), new[] { "rame", "arme" });
+        }
+
+        [Fact]
+        public async Task LaDefinitionPersoPasseAvantCelleDuDictionnaire()
+        {
+            var dico = await Charger("été,Saison chaude\\nMoment\nmer,Eau, salée\n");
+            Assert.Equal("Saison chaude\nMoment", dico.Definition(" Été "));
+            Assert.Equal("Eau salée", dico.Definition("mer"));
+            dico.AjoutePerso("Mer", "Grande bleue");
+            Assert.Equal("Grande bleue", dico.Definition("MER"));
+            Assert.Throws<MotInconnu>(() => dico.Definition("terre"));
+        }
     }
 }

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using Dico;
 using Plateforme;
 using Xamarin.Forms;
 using Xunit;
@@ -22,10 +25,10 @@ namespace Jeu2Mots.Tests
             return new Hote(sortie);
         }
 
-        // Touche la vue qui porte ce texte
+        // Touche la première vue active qui porte ce texte
         public static void Toucher(this Hote hote, string texte)
         {
-            int n = hote.Vues.FindIndex(v => (v as Button)?.Text == texte || (v as Label)?.Text == texte);
+            int n = hote.Vues.FindIndex(v => v.IsEnabled && ((v as Button)?.Text == texte || (v as Label)?.Text == texte));
             Assert.True(n >= 0, texte);
             hote.Executer(n.ToString());
         }
@@ -34,6 +37,32 @@ namespace Jeu2Mots.Tests
         public static void Toucher(this Hote hote, View vue, string texte = "")
         {
             hote.Executer(hote.Vues.IndexOf(vue) + " " + texte);
+        }
+
+        // La liste de mots livrée avec l'application
+        public static DictionnaireTree Dico()
+        {
+            var dico = new DictionnaireTree();
+            dico.ChargeDico(typeof(MainPage).Assembly.GetManifestResourceStream("Jeu2Mots.Ressources.dico")).Wait();
+            return dico;
+        }
+
+        // Les cases (ligne * 4 + colonne) voisines et distinctes qui épellent mot dans la grille, ou null
+        public static List<int> Chemin(string grille, string mot, List<int> chemin = null)
+        {
+            chemin = chemin ?? new List<int>();
+            if (chemin.Count == mot.Length) return chemin;
+            for (int i = 0; i < 16; i++)
+            {
+                int d = chemin.LastOrDefault();
+                bool voisin = chemin.Count == 0 || (Math.Abs(i / 4 - d / 4) <= 1 && Math.Abs(i % 4 - d % 4) <= 1);
+                if (voisin && !chemin.Contains(i) && grille[i] == mot[chemin.Count])
+                {
+                    var suite = Chemin(grille, mot, new List<int>(chemin) { i });
+                    if (suite != null) return suite;
+                }
+            }
+            return null;
         }
     }
 }
