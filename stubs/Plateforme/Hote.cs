@@ -1,8 +1,6 @@
 // Plateforme de console, stand-in d'Android ou d'iOS : crée la vraie App, montre la page du
 // dessus de la pile de navigation sous forme de vues numérotées et joue les commandes du joueur.
-using System;
 using System.CodeDom.Compiler;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

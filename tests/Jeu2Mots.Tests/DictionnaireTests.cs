@@ -1,6 +1,3 @@
-using System.IO;
-using System.Text;
-using System.Threading.Tasks;
 using Dico;
 using Xunit;
 
@@ -8,17 +5,10 @@ namespace Jeu2Mots.Tests
 {
     public class DictionnaireTests
     {
-        static async Task<DictionnaireTree> Charger(string lignes)
-        {
-            var dico = new DictionnaireTree();
-            await dico.ChargeDico(new MemoryStream(Encoding.UTF8.GetBytes(lignes)));
-            return dico;
-        }
-
         [Fact]
-        public async Task UnMotPersoRetireNEstPlusJouableSaufSIlEstAuDictionnaire()
+        public void UnMotPersoRetireNEstPlusJouableSaufSIlEstAuDictionnaire()
         {
-            var dico = await Charger("maison,Bâtiment\nmer,Eau salée\n");
+            var dico = Joueur.Charger("maison,Bâtiment\nmer,Eau salée\n");
             dico.AjoutePerso("Zèbre", "Rayé");
             dico.AjoutePerso("Maison", "Chez moi");
             Assert.True(dico.Contient("zebre"));
@@ -33,9 +23,9 @@ namespace Jeu2Mots.Tests
         }
 
         [Fact]
-        public async Task LArbreReconnaitLesMotsEtLeursDebuts()
+        public void LArbreReconnaitLesMotsEtLeursDebuts()
         {
-            var dico = await Charger("mer,Eau\nmerle,Oiseau\nmère,Maman\nmai,Mois\narc-en-ciel,Couleurs\nbon sens,Raison\n\nzoo,Parc\n");
+            var dico = Joueur.Charger("mer,Eau\nmerle,Oiseau\nmère,Maman\nmai,Mois\narc-en-ciel,Couleurs\nbon sens,Raison\n\nzoo,Parc\n");
             Assert.True(dico.Contient("merle"));
             Assert.True(dico.Contient("mere"));
             Assert.False(dico.Contient("merl"));
@@ -52,9 +42,9 @@ namespace Jeu2Mots.Tests
         }
 
         [Fact]
-        public async Task LesListesFiltrentParLettresEtLongueur()
+        public void LesListesFiltrentParLettresEtLongueur()
         {
-            var dico = await Charger("rame,Aviron\nmer,Eau\narme,Outil\nramer,Pagayer\n");
+            var dico = Joueur.Charger("rame,Aviron\nmer,Eau\narme,Outil\nramer,Pagayer\n");
             dico.AjoutePerso("marre", "Assez");
             Assert.Equal(new[] { "rame", "arme", "ramer", "marre" }, dico.MotsContenant("mar"));
             Assert.Equal(new[] { "rame", "arme" }, dico.MotsContenantExact("erma"));
@@ -64,9 +54,9 @@ namespace Jeu2Mots.Tests
         }
 
         [Fact]
-        public async Task LaDefinitionPersoPasseAvantCelleDuDictionnaire()
+        public void LaDefinitionPersoPasseAvantCelleDuDictionnaire()
         {
-            var dico = await Charger("été,Saison chaude\\nMoment\nmer,Eau, salée\n");
+            var dico = Joueur.Charger("été,Saison chaude\\nMoment\nmer,Eau, salée\n");
             Assert.Equal("Saison chaude\nMoment", dico.Definition(" Été "));
             Assert.Equal("Eau salée", dico.Definition("mer"));
             dico.AjoutePerso("Mer", "Grande bleue");

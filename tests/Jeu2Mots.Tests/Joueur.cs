@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using Dico;
 using Plateforme;
 using Xamarin.Forms;
@@ -42,8 +43,19 @@ namespace Jeu2Mots.Tests
         // La liste de mots livrée avec l'application
         public static DictionnaireTree Dico()
         {
+            return Charger(typeof(MainPage).Assembly.GetManifestResourceStream("Jeu2Mots.Ressources.dico"));
+        }
+
+        // Un dictionnaire de ces lignes « mot,définition »
+        public static DictionnaireTree Charger(string lignes)
+        {
+            return Charger(new MemoryStream(Encoding.UTF8.GetBytes(lignes)));
+        }
+
+        static DictionnaireTree Charger(Stream flux)
+        {
             var dico = new DictionnaireTree();
-            dico.ChargeDico(typeof(MainPage).Assembly.GetManifestResourceStream("Jeu2Mots.Ressources.dico")).Wait();
+            dico.ChargeDico(flux).Wait();
             return dico;
         }
 

@@ -1,9 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Text;
 using ConstruitMot;
-using Dico;
 using Jeu2Mots.Ressources;
 using MotPlusLong;
 using Pendu;
@@ -13,13 +10,6 @@ namespace Jeu2Mots.Tests
 {
     public class MoteursTests
     {
-        static DictionnaireTree Charger(string lignes)
-        {
-            var dico = new DictionnaireTree();
-            dico.ChargeDico(new MemoryStream(Encoding.UTF8.GetBytes(lignes))).Wait();
-            return dico;
-        }
-
         [Fact]
         public void LaGrilleTrouveExactementLesMotsTracesParDesDesVoisinsNonUtilises()
         {
@@ -40,14 +30,14 @@ namespace Jeu2Mots.Tests
         [Fact]
         public void LesPointsSuiventLaLongueurDuMot()
         {
-            var jeu = new Boggle(Charger("a,A\n"));
+            var jeu = new Boggle(Joueur.Charger("a,A\n"));
             Assert.Equal(new[] { 0, 1, 1, 2, 3, 5, 8, 8 }, new[] { "le", "mer", "mare", "arbre", "marine", "matelot", "marmotte", "maintenant" }.Select(jeu.Points));
         }
 
         [Fact]
         public void LeTirageSArreteANeufLettres()
         {
-            var dico = Charger(string.Join("\n", "abcdefghijklmnopqrstuvwxyz".Select(c => c + ",Lettre")) + "\n");
+            var dico = Joueur.Charger(string.Join("\n", "abcdefghijklmnopqrstuvwxyz".Select(c => c + ",Lettre")) + "\n");
             var jeu = new MotLong(dico);
             // Avant le début d'une partie, les réserves sont vides
             Assert.Equal(Textes.PlusDeLettres, Assert.Throws<Exception>(() => jeu.TireVoyelle()).Message);
@@ -82,7 +72,7 @@ namespace Jeu2Mots.Tests
         [Fact]
         public void LePenduRevèleLesLettresEtCompteLesErreurs()
         {
-            var dico = Charger("maison,Abri\nordinateur,Machine\nextraordinaire,Rare\n");
+            var dico = Joueur.Charger("maison,Abri\nordinateur,Machine\nextraordinaire,Rare\n");
             Assert.Equal("MAISON", new Partie(Difficulte.FACILE, dico).MotCache);
             Assert.Equal("EXTRAORDINAIRE", new Partie(Difficulte.DIFFICILE, dico).MotCache);
 
