@@ -13,7 +13,6 @@ namespace Plateforme
     public class Hote
     {
         readonly TextWriter sortie;
-        readonly Jeu2Mots.App app;
         readonly NavigationPage navigation;
         Dictionary<View, string> noms = new Dictionary<View, string>();
 
@@ -27,8 +26,7 @@ namespace Plateforme
             DependencyService.Register<ISystemResourcesProvider, Services>();
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, Alerte);
 
-            app = new Jeu2Mots.App();
-            navigation = (NavigationPage)app.MainPage;
+            navigation = (NavigationPage)new Jeu2Mots.App().MainPage;
             Afficher();
         }
 
@@ -95,7 +93,7 @@ namespace Plateforme
         {
             string ligne = Vues.Count.ToString().PadLeft(3) + " " + vue.GetType().Name + position;
             if (noms.TryGetValue(vue, out string nom)) ligne += " " + nom;
-            string texte = vue.GetType().GetProperty("Text")?.GetValue(vue) as string;
+            string texte = Services.Texte(vue);
             if (texte != null || vue is InputView) ligne += " \"" + texte + "\"";
             if (!vue.IsEnabled) ligne += " (désactivé)";
             Vues.Add(vue);

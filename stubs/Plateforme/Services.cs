@@ -40,9 +40,12 @@ namespace Plateforme
         // Taille d'un texte en caractères de 10 sur 20
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint)
         {
-            string texte = view.GetType().GetProperty("Text")?.GetValue(view) as string ?? "";
+            string texte = Texte(view) ?? "";
             return new SizeRequest(new Size(10 * texte.Length, 20));
         }
+
+        // Le texte d'une vue qui en porte un (libellé, bouton, saisie), sinon null
+        internal static string Texte(VisualElement vue) => vue.GetType().GetProperty("Text")?.GetValue(vue) as string;
 
         public IResourceDictionary GetSystemResources() => new ResourceDictionary();
 
