@@ -32,10 +32,12 @@ namespace Jeu2Mots.Tests
                 }
                 string lettres = string.Concat(hote.Vues.OfType<Button>().Skip(4).Take(9).Select(b => b.Text)).ToLower();
                 Assert.Equal(9, lettres.Count(char.IsLetter));
+                // Chaque lettre du mot a été tirée au moins autant de fois
+                bool Jouable(string m) => m.All(c => m.Count(x => x == c) <= lettres.Count(x => x == c));
 
                 if (partie == 0)
                 {
-                    string mot = dico.Liste().First(m => m.All(c => m.Count(x => x == c) <= lettres.Count(x => x == c)));
+                    string mot = dico.Liste().First(Jouable);
                     foreach (char c in mot) hote.Toucher(char.ToUpper(c).ToString());
                     hote.Toucher(Textes.Proposer);
                     Assert.Contains("*** " + Textes.Bravo, sortie.ToString());
@@ -44,8 +46,8 @@ namespace Jeu2Mots.Tests
                 string alerte = sortie.ToString().Split("*** " + Textes.MotPlusLong + " : ").Last();
                 string plusLong = alerte.Split(' ')[0];
                 Assert.StartsWith(plusLong + " ***\n" + dico.Definition(plusLong), alerte.Replace("\r", ""));
-                Assert.True(plusLong.All(c => plusLong.Count(x => x == c) <= lettres.Count(x => x == c)));
-                Assert.DoesNotContain(dico.Liste(), m => m.Length > plusLong.Length && m.All(c => m.Count(x => x == c) <= lettres.Count(x => x == c)));
+                Assert.True(Jouable(plusLong));
+                Assert.DoesNotContain(dico.Liste(), m => m.Length > plusLong.Length && Jouable(m));
             }
         }
 
