@@ -169,7 +169,8 @@ namespace Dico
         // Contient un début de mot ?
         public bool ContientDebut(string mot)
         {
-            if (racine == null)
+            // An empty start would index past its end in the tree walk, as in Contient.
+            if (racine == null || mot.Length == 0)
             {
                 return false;
             }
@@ -249,8 +250,8 @@ namespace Dico
         // Test si mot a exactement les même lettres que le second
         bool IsAna(string mot,string lettres)
         {
-            // Equal length plus each letter present; repeated letters are not counted, so "aab"
-            // matches "abb".
+            // Equal length, and each letter of lettres takes one letter of mot, so "aab" does not
+            // match "abb".
             bool egal = true;
             
             if (mot.Length!=lettres.Length)
@@ -262,11 +263,13 @@ namespace Dico
                 for (int i=0;i<lettres.Length;i++)
                 {
                     char lettre = lettres[i];
-                    if(mot.IndexOf(lettre)<0)
+                    int position = mot.IndexOf(lettre);
+                    if(position<0)
                     {
                         egal = false;
                         break;
                     }
+                    mot = mot.Remove(position, 1);
                 }
             }
 
@@ -308,11 +311,12 @@ namespace Dico
         public async Task SauvePerso(System.IO.Stream flux)
         {
             System.IO.StreamWriter writer = new System.IO.StreamWriter(flux);
-            foreach(KeyValuePair<string,string> paire in definitionsPerso)
+            // Nothing to write when no personal word was ever added or loaded.
+            foreach(KeyValuePair<string,string> paire in definitionsPerso ?? new Dictionary<string, string>())
             {
                 // Written back as "word,definition"; line breaks inside definitions are written as
-                // is.
-                string ligne = paire.Key + "," + paire.Value;
+                // the textual \n that SplitLine reads back.
+                string ligne = paire.Key + "," + paire.Value?.Replace("\n", "\\n");
                 await writer.WriteLineAsync(ligne);
             }
             writer.Close();

@@ -29,12 +29,12 @@ namespace Jeu2Mots.Tests
             var hote = OuvrirDico(sortie, dossier);
 
             hote.Toucher(Mot(hote), "Zorglub");
-            hote.Toucher(Def(hote), "Savant fou");
+            hote.Toucher(Def(hote), "Savant\nfou");
             hote.Toucher(Bouton(hote, 1));
             Assert.Equal("1", NombrePerso(hote));
             hote.Toucher(Def(hote), "autre");
             hote.Toucher(Bouton(hote, 0));
-            Assert.Equal("Savant fou", Def(hote).Text);
+            Assert.Equal("Savant\nfou", Def(hote).Text);
 
             hote.Toucher(Mot(hote), "ZORGLUB");
             hote.Toucher(Bouton(hote, 2));
@@ -56,7 +56,7 @@ namespace Jeu2Mots.Tests
             Assert.Equal("1", NombrePerso(relance));
             relance.Toucher(Mot(relance), "zorglub");
             relance.Toucher(Bouton(relance, 0));
-            Assert.Equal("Savant fou", Def(relance).Text);
+            Assert.Equal("Savant\nfou", Def(relance).Text);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.IO;
 using Dico;
 using Xunit;
 
@@ -31,6 +32,7 @@ namespace Jeu2Mots.Tests
             Assert.False(dico.Contient("merl"));
             Assert.False(dico.Contient("mers"));
             Assert.False(dico.Contient(""));
+            Assert.False(dico.ContientDebut(""));
             Assert.True(dico.ContientDebut("merl"));
             Assert.False(dico.ContientDebut("mez"));
             // Les mots à tiret ou espace sont écartés, et la lecture s'arrête à la ligne vide
@@ -49,6 +51,7 @@ namespace Jeu2Mots.Tests
             Assert.Equal(new[] { "rame", "arme", "ramer", "marre" }, dico.MotsContenant("mar"));
             Assert.Equal(new[] { "rame", "arme" }, dico.MotsContenantExact("erma"));
             Assert.Empty(dico.MotsContenantExact("ermo"));
+            Assert.Empty(dico.MotsContenantExact("mmare"));
             Assert.Equal("mer", dico.DonneMotAleatoire(3));
             for (int i = 0; i < 20; i++) Assert.Contains(dico.DonneMotAleatoire(4), new[] { "rame", "arme" });
         }
@@ -57,6 +60,10 @@ namespace Jeu2Mots.Tests
         public void LaDefinitionPersoPasseAvantCelleDuDictionnaire()
         {
             var dico = Joueur.Charger("été,Saison chaude\\nMoment\nmer,Eau, salée\n");
+            // Sans mot perso, la sauvegarde n'écrit rien
+            var flux = new MemoryStream();
+            dico.SauvePerso(flux).Wait();
+            Assert.Empty(flux.ToArray());
             Assert.Equal("Saison chaude\nMoment", dico.Definition(" Été "));
             Assert.Equal("Eau salée", dico.Definition("mer"));
             dico.AjoutePerso("Mer", "Grande bleue");
