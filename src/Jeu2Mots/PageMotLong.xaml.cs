@@ -149,11 +149,11 @@ namespace Jeu2Mots
 					// Signalement de la bonne réponse à l'utilisateur
 					await DisplayAlert(Ressources.Textes.Bravo, Ressources.Textes.MotOk, Ressources.Textes.Fermer);
 					
-					// Reset de la grille
-					Init();
-					
 					// Affichage du mot le plus long
 					await DonneMotPlusLong();
+					
+					// Reset de la grille
+					Init();
 					
 
 					
@@ -174,8 +174,8 @@ namespace Jeu2Mots
 		private async Task DonneMotPlusLong()
 		{
 			string desole = motLong.MotLePlusLong;
-			// The longest word is read and shown before Init in Abandonner, so it belongs to the
-			// game just given up.
+			// The longest word is read and shown before Init in Abandonner and Proposer, so it
+			// belongs to the game just ended.
 			string definition = dictionnaire.Definition(desole);
 			await DisplayAlert(Ressources.Textes.MotPlusLong + " : " + desole, definition, Ressources.Textes.Fermer);			
 		}
