@@ -176,7 +176,8 @@ namespace Jeu2Mots
 			string desole = motLong.MotLePlusLong;
 			// The longest word is read and shown before Init in Abandonner and Proposer, so it
 			// belongs to the game just ended.
-			string definition = dictionnaire.Definition(desole);
+			// A draw with no playable word has an empty longest word, with no definition.
+			string definition = desole.Length > 0 ? dictionnaire.Definition(desole) : "";
 			await DisplayAlert(Ressources.Textes.MotPlusLong + " : " + desole, definition, Ressources.Textes.Fermer);			
 		}
 		

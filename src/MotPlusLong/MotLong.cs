@@ -87,16 +87,21 @@ namespace MotPlusLong
             Tire(consonnes, consonnesJeu);
 
             enCours = true;
+            aucunMotTrouve = true;
+            motMaxiTrouve = false;
+            score = 0;
 
-            // Cleared so the word list is rebuilt once the new draw is complete.
+            // Cleared so the word list and the longest word are rebuilt once the new draw is
+            // complete.
             motsPossibles = null;
+            motPlusLong = null;
         }
         IEnumerable<string> motsPossibles;
         string motPlusLong;
 
         /// <summary>
-        /// Collects every dictionary word playable with the draw and keeps the first longest one;
-        /// First throws if none is playable.
+        /// Collects every dictionary word playable with the draw and keeps the first longest one,
+        /// or an empty word if none is playable.
         /// </summary>
         void ChercheMots()
         {
@@ -109,7 +114,7 @@ namespace MotPlusLong
                 }
             }
 
-            motPlusLong = motsPossibles.First();
+            motPlusLong = motsPossibles.FirstOrDefault() ?? "";
             foreach(string mot in motsPossibles)
             {
                 if (mot.Length>motPlusLong.Length)
@@ -198,22 +203,19 @@ namespace MotPlusLong
         // Propose un mot
         public bool Propose(string mot)
         {
-            // Checked before scoring, but the score and end of game below apply whether or not the
-            // word is valid.
+            // Checked before scoring: only a valid word wins or scores, and any proposal ends the
+            // game.
             bool existe = Teste(mot);
 
-            // An empty proposal marks the game as lost.
-            if (mot.Length == 0)
-            {
-                this.aucunMotTrouve = true;
-            }
-            else if (mot.Length >= this.MotLePlusLong.Length)
+            // An empty or invalid proposal marks the game as lost.
+            this.aucunMotTrouve = !existe;
+            if (existe && mot.Length >= this.MotLePlusLong.Length)
             {
                 this.motMaxiTrouve = true;
             }
 
-            // Ten points per letter, e.g. 70 for a 7-letter word.
-            score = 10 * mot.Length;
+            // Ten points per letter of a valid word, e.g. 70 for a 7-letter word.
+            score = existe ? 10 * mot.Length : 0;
             enCours = false;
 
             return existe;

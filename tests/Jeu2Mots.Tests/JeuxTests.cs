@@ -49,6 +49,11 @@ namespace Jeu2Mots.Tests
                 Assert.True(Jouable(plusLong));
                 Assert.DoesNotContain(dico.Liste(), m => m.Length > plusLong.Length && Jouable(m));
             }
+
+            // Aucun mot ne s'écrit sans voyelle : la grille se remplit et la partie s'abandonne
+            for (int i = 0; i < 9; i++) hote.Toucher(Textes.Consonne);
+            hote.Toucher(Textes.Abandon);
+            Assert.Contains("*** " + Textes.MotPlusLong + " :  ***\n\n[" + Textes.Fermer + "]", sortie.ToString().Replace("\r", ""));
         }
 
         [Fact]

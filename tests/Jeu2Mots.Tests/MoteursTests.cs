@@ -65,8 +65,15 @@ namespace Jeu2Mots.Tests
             Assert.True(jeu.Teste(repetee.ToUpper()));
             Assert.False(jeu.Teste(repetee + c0));
             Assert.False(jeu.Teste("zzzzzzzzzz"));
-            Assert.True(jeu.Propose(lettres.Substring(0, 8)));
+
+            // Seul un mot valable gagne et marque dix points par lettre ; une nouvelle partie repart de zéro
+            Assert.False(jeu.Propose("zzzzzzzzzz"));
+            Assert.Equal((false, true, 0), (jeu.Gagnee, jeu.Perdue, jeu.Score));
             Assert.False(jeu.Propose(lettres.Substring(0, 7)));
+            Assert.True(jeu.Propose(lettres.Substring(0, 8)));
+            Assert.Equal((true, false, 80), (jeu.Gagnee, jeu.Perdue, jeu.Score));
+            jeu.DebutPartie();
+            Assert.Equal((false, 0), (jeu.Gagnee, jeu.Score));
         }
 
         [Fact]
