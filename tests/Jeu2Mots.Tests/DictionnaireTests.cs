@@ -1,4 +1,5 @@
 using System.IO;
+using System.Threading.Tasks;
 using Dico;
 using Xunit;
 
@@ -57,12 +58,12 @@ namespace Jeu2Mots.Tests
         }
 
         [Fact]
-        public void LaDefinitionPersoPasseAvantCelleDuDictionnaire()
+        public async Task LaDefinitionPersoPasseAvantCelleDuDictionnaire()
         {
             var dico = Joueur.Charger("été,Saison chaude\\nMoment\nmer,Eau, salée\n");
             // Sans mot perso, la sauvegarde n'écrit rien
             var flux = new MemoryStream();
-            dico.SauvePerso(flux).Wait();
+            await dico.SauvePerso(flux);
             Assert.Empty(flux.ToArray());
             Assert.Equal("Saison chaude\nMoment", dico.Definition(" Été "));
             Assert.Equal("Eau salée", dico.Definition("mer"));
