@@ -1,9 +1,3 @@
-using Xamarin.Forms;
-using System.Diagnostics.CodeAnalysis;
-using Dico;
-using Xamarin.Forms.Xaml;
-using Jeu2Mots.Ressources;
-
 namespace Jeu2Mots
 {
     /// <summary>

@@ -1,9 +1,3 @@
-using Dico;
-using Jeu2Mots.Ressources;
-using Pendu;
-using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
-
 namespace Pendu
 {
     /// <summary>
