@@ -5,8 +5,8 @@ namespace Jeu2Mots
 	using Xamarin.Forms;
 	using Xamarin.Forms.Xaml;
 	
-	[global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-	public partial class PageMotLong : global::Xamarin.Forms.ContentPage
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class PageMotLong : ContentPage
 	{
 		
 		private MotPlusLong.MotLong motLong;
